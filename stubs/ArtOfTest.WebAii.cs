@@ -75,8 +75,9 @@ namespace ArtOfTest.WebAii.Core {
         }
 
         private static bool Matches(HtmlNode scope, HtmlNode node, string clause) {
-            string name = clause[..clause.IndexOf('=')].ToLowerInvariant();
-            string value = clause[(clause.IndexOf('=') + 1)..];
+            int equals = clause.IndexOf('=');
+            string name = clause[..equals].ToLowerInvariant();
+            string value = clause[(equals + 1)..];
             if (name == "tagname") {
                 return node.Name.Equals(value, StringComparison.OrdinalIgnoreCase);
             }
