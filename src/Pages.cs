@@ -137,8 +137,7 @@ namespace TestStudioProject1 {
                     // Matches on the full image source address, so any change to that address
                     // breaks this locator.
                     return base.Get<ArtOfTest.WebAii.Controls.HtmlControls.HtmlImage>(new string[] {
-                                "src=http://tlb.hwcdn.net/g5a9r2d3/cds/media/f3c/a61cd35a1bb61/panel" +
-                                    ".jpg",
+                                "src=http://tlb.hwcdn.net/g5a9r2d3/cds/media/f3c/a61cd35a1bb61/panel.jpg",
                                 "tagname=img"});
                 }
             }
@@ -146,8 +145,7 @@ namespace TestStudioProject1 {
             public class ExpressionDefinitions {
                 
                 public ArtOfTest.WebAii.Core.HtmlFindExpression AllMyLovingImage = new ArtOfTest.WebAii.Core.HtmlFindExpression(new string[] {
-                            "src=http://tlb.hwcdn.net/g5a9r2d3/cds/media/f3c/a61cd35a1bb61/panel" +
-                                ".jpg",
+                            "src=http://tlb.hwcdn.net/g5a9r2d3/cds/media/f3c/a61cd35a1bb61/panel.jpg",
                             "tagname=img"});
             }
         }
